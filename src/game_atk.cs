@@ -9,7 +9,7 @@ public class game_atk : MonoBehaviour {
     /// </summary>
     public static int weapon_type = 0;
 
-    public static int weapon_timer =-1;
+    public int weapon_timer =-1;
     // Use this for initialization
 
     void Start()

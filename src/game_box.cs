@@ -7,7 +7,7 @@ using UnityEngine;
 public class game_box : MonoBehaviour {
 
     public int hit_time = 0;
-    public static int box_no = 0;
+    public int box_no = 0;
 
     public GameObject effectObject;
 

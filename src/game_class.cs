@@ -149,9 +149,7 @@ public class game_class {
 		}
 		if (patient_hp > 0 && add_hp < 0) {
 			patient_hp += add_hp;
-			// Ends the run only below zero, so a patient at exactly 0 survives; later negative
-			// calls are ignored by the guard.
-			if(patient_hp < 0){
+			if(patient_hp <= 0){
 				GameEnd();
 			}
 		}
@@ -205,9 +203,8 @@ public class game_class {
 		if (user_hp > 100)
 			user_hp = 100;
 		user_mp += 20;
-		// MP may reach 150 here although UpdateMP caps at 100.
-		if (user_mp > 150)
-			user_mp = 150;
+		if (user_mp > 100)
+			user_mp = 100;
 
 		// Next patient starts lower as more are saved: 5 saved gives 45, floored at 30 from 10
 		// saved on.
