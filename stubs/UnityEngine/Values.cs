@@ -67,14 +67,9 @@ namespace UnityEngine {
 		}
 	}
 
+	// The part of a texture a sprite is cut from; nothing is cut here.
 	public struct Rect {
-		public float x, y, width, height;
-
 		public Rect(float x, float y, float width, float height) {
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
 		}
 	}
 
