@@ -7,7 +7,6 @@
 //   show            each live object with its values
 // It ends when its input ends or the game quits.
 using System;
-using System.Linq;
 using UnityEngine;
 
 public static class host {
