@@ -67,7 +67,7 @@ public class game_boss : MonoBehaviour {
             if (boss_hp - game_class.user_weapon_hp[game_class.user_type, 1] - game_class.item_atk > 0)
             {
                 game_class.enemy_total_hp = game_class.enemy_total_hp - game_class.user_weapon_hp[game_class.user_type, 1] - game_class.item_atk;
-                boss_hp = boss_hp - game_class.user_weapon_hp[game_class.user_type, 1];
+                boss_hp = boss_hp - game_class.user_weapon_hp[game_class.user_type, 1] - game_class.item_atk;
                 Instantiate(effectObject, gameObject.GetComponent<Transform>().position, Quaternion.identity);
             }
 
@@ -89,7 +89,7 @@ public class game_boss : MonoBehaviour {
             if (boss_hp - game_class.user_weapon_hp[game_class.user_type, 2] - game_class.item_atk > 0)
             {
                 game_class.enemy_total_hp = game_class.enemy_total_hp - game_class.user_weapon_hp[game_class.user_type, 2] - game_class.item_atk;
-                boss_hp = boss_hp - game_class.user_weapon_hp[game_class.user_type, 2];
+                boss_hp = boss_hp - game_class.user_weapon_hp[game_class.user_type, 2] - game_class.item_atk;
                 Instantiate(effectObject, gameObject.GetComponent<Transform>().position, Quaternion.identity);
             }
 

@@ -127,7 +127,7 @@ public class game_class {
 			UpdateHP (30);
 		}
 		if (coin_type==3){
-			item_atk = 0;
+			item_atk = 10;
 			item_timer = 500;
 		}
 

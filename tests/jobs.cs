@@ -182,6 +182,18 @@ public class jobs : play {
 		Assert.Equal(0, count("enemy_boss(Clone)"));
 		Assert.Equal(0, game_class.enemy_total_hp);
 		Assert.Equal(100, game_class.patient_hp);
+
+		// With the attack coin each weapon 1 shot takes 20 from the boss and from the total.
+		start_run(1);
+		game_class.total_enemy = 4;
+		run("step 99");
+		game_class.UpdateCoinEffect(3);
+		for (int i = 0; i < 4; i++)
+			run("tap button_a", "step 2", "hit user_atk(Clone) enemy_boss(Clone)", "step 10");
+		Assert.Equal(20, game_class.enemy_total_hp);
+		run("tap button_a", "step 2", "hit user_atk(Clone) enemy_boss(Clone)");
+		Assert.Equal(0, count("enemy_boss(Clone)"));
+		Assert.Equal(0, game_class.enemy_total_hp);
 	}
 
 	[Fact]
