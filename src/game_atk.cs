@@ -23,39 +23,36 @@ public class game_atk : MonoBehaviour {
             // Cuts a 400x400 region from the texture's corner; the pivot is normalized, so (0.4,
             // 0.4) sits 40% in from the bottom-left.
             this.gameObject.GetComponent<SpriteRenderer>().sprite = Sprite.Create((Texture2D)Resources.Load("char_" + game_class.user_type + "_atk_" + weapon_type), new Rect(0, 0, 400, 400), new Vector2(0.4f, 0.4f));
-            Vector2 vv;
             // Direction 1 means facing left, which gives negative speed and a mirrored sprite.
             if (game_class.user_dir == 1)
             {
-                vv = new Vector2(-(game_class.user_weapon_speed[game_class.user_type,weapon_type]), 0);
                 this.gameObject.GetComponent<Transform>().localScale = new Vector2(-0.4f, 0.4f);
-                this.gameObject.GetComponent<Rigidbody2D>().velocity = vv;
+                this.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(-game_class.user_weapon_speed[game_class.user_type,weapon_type], 0);
             }
             else
             {
-                vv = new Vector2(game_class.user_weapon_speed[game_class.user_type,weapon_type], 0);
                 this.gameObject.GetComponent<Transform>().localScale = new Vector2(0.4f, 0.4f);
-                this.gameObject.GetComponent<Rigidbody2D>().velocity = vv;
+                this.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(game_class.user_weapon_speed[game_class.user_type,weapon_type], 0);
             }
         }
         else if (gameObject.name == "boss_atk(Clone)")
         {
             weapon_timer = 600;
-            float pp = GameObject.Find("player").GetComponent<Transform>().position.x;
-            float pp2 = GameObject.Find("player").GetComponent<Transform>().position.y;
-            float ee = GameObject.Find("enemy_boss(Clone)").GetComponent<Transform>().position.x;
+            float player_x = GameObject.Find("player").GetComponent<Transform>().position.x;
+            float player_y = GameObject.Find("player").GetComponent<Transform>().position.y;
+            float boss_x = GameObject.Find("enemy_boss(Clone)").GetComponent<Transform>().position.x;
             // Starts from the boss's x, at the player's height if the player is at or below y 0,
             // otherwise at y 0.
-            if (pp2 <= 0)
+            if (player_y <= 0)
             {
-                this.gameObject.GetComponent<Transform>().position = new Vector2(ee, pp2);
+                this.gameObject.GetComponent<Transform>().position = new Vector2(boss_x, player_y);
             }
             else
             {
-                this.gameObject.GetComponent<Transform>().position = new Vector2(ee, 0);
+                this.gameObject.GetComponent<Transform>().position = new Vector2(boss_x, 0);
             }
             // Flies toward the player at 3 units per second, mirrored when heading left.
-            if ((ee - pp) >= 0)
+            if ((boss_x - player_x) >= 0)
             {
                 this.gameObject.GetComponent<Transform>().localScale = new Vector2(-0.8f, 0.8f);
                 this.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(-3, 0);

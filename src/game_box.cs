@@ -38,23 +38,23 @@ public class game_box : MonoBehaviour {
     /// </summary>
     public void gen_box()
     {
-        int n = 0;
-        bool k = true;
-        while (k){
-            n = Random.Range(1, 19);
-            if (!game_class.box_bool[n])
+        int slot = 0;
+        bool searching = true;
+        while (searching){
+            slot = Random.Range(1, 19);
+            if (!game_class.box_bool[slot])
             {
-                game_class.box_bool[n] = true;
-                box_no = n;
-                // Slots map to rows of six at y -2, 0.8 and 3.0, with x = n%6 - 2. Slot 8 gives
+                game_class.box_bool[slot] = true;
+                box_no = slot;
+                // Slots map to rows of six at y -2, 0.8 and 3.0, with x = slot%6 - 2. Slot 8 gives
                 // (0, 0.8).
-                float x = n % 6 - 2;
+                float x = slot % 6 - 2;
                 float y = 0;
-                if (n >= 13)
+                if (slot >= 13)
                 {
                     y = 3.0f;
                 }
-                else if (n >= 7)
+                else if (slot >= 7)
                 {
                     y = 0.8f;
                }
@@ -62,8 +62,8 @@ public class game_box : MonoBehaviour {
                 {
                     y = -2f;
                 }
-                this.gameObject.GetComponent<Transform>().position = (new Vector2(x, y));
-                k = false;
+                this.gameObject.GetComponent<Transform>().position = new Vector2(x, y);
+                searching = false;
             }
         }
     }
