@@ -52,7 +52,7 @@ public class game_enemy : MonoBehaviour {
 		// Any contact but the floor kills the enemy and heals the patient by 10, even when it hits
 		// the player.
 		if(coll.gameObject.name !="floor"){
-			game_class.enemy_total_hp-=10;
+			game_class.enemy_total_hp-=enemy_hp;
 			if(coll.gameObject.name=="player")
 				game_class.UpdateHP(-20);
 			else
