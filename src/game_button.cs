@@ -86,7 +86,7 @@ public class game_button : MonoBehaviour {
                 game_class.UpdateUserSpeed(-(game_class.user_speed[game_class.user_type]+game_class.item_vel));
                 if (game_class.checkUserDir(1))
                 {
-                    tempTO = GameObject.Find("player").GetComponent<Transform>(); ;
+                    tempTO = GameObject.Find("player").GetComponent<Transform>();
                     tempTO.localScale = new Vector2(-0.35f, 0.35f);
 
                 }
@@ -94,10 +94,10 @@ public class game_button : MonoBehaviour {
 
             if (gameObject.name == "button_right")
             {
-                game_class.UpdateUserSpeed(game_class.user_speed[game_class.user_type]+game_class.item_vel); ;
+                game_class.UpdateUserSpeed(game_class.user_speed[game_class.user_type]+game_class.item_vel);
                 if (game_class.checkUserDir(2))
                 {
-                    tempTO = GameObject.Find("player").GetComponent<Transform>(); ;
+                    tempTO = GameObject.Find("player").GetComponent<Transform>();
                     tempTO.localScale = new Vector2(0.35f, 0.35f);
 
                 }

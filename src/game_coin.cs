@@ -7,7 +7,7 @@ public class game_coin : MonoBehaviour {
 		// Integer Range excludes 4, so types are 0-3; type 0 coins are removed at once.
 		coin_type = Random.Range (0, 4);
 		if (coin_type != 0) {
-			gameObject.GetComponent<SpriteRenderer> ().sprite = Sprite.Create ((Texture2D)Resources.Load ("coin_" + coin_type+""), 
+			gameObject.GetComponent<SpriteRenderer> ().sprite = Sprite.Create ((Texture2D)Resources.Load ("coin_" + coin_type), 
 			                                                                  new Rect (0, 0, 300, 300),
 			                                                                  new Vector2 (0.25f, 0.25f));
 		} else

@@ -9,7 +9,7 @@ public class game_display : MonoBehaviour {
 		if (gameObject.name == "bg") {
 			if(Application.loadedLevel==0)
 				game_class.read_user_info();
-			gameObject.GetComponent<SpriteRenderer>().sprite = Sprite.Create((Texture2D) Resources.Load("bg_" + game_class.user_type+""),new Rect(0,0,1000,800),new Vector2(0.5f, 0.5f));
+			gameObject.GetComponent<SpriteRenderer>().sprite = Sprite.Create((Texture2D) Resources.Load("bg_" + game_class.user_type),new Rect(0,0,1000,800),new Vector2(0.5f, 0.5f));
 			gameObject.GetComponent<Transform>().position = new Vector3(0, 0, 4);
 		}
 	}
@@ -24,21 +24,21 @@ public class game_display : MonoBehaviour {
 		}
 
 		if (gameObject.name == "display_coin") {
-			gameObject.GetComponent<SpriteRenderer>().sprite = Sprite.Create((Texture2D) Resources.Load("coin_" + game_class.item_type+""),new Rect(0,0,300,300),new Vector2(0.2f, 0.2f));
+			gameObject.GetComponent<SpriteRenderer>().sprite = Sprite.Create((Texture2D) Resources.Load("coin_" + game_class.item_type),new Rect(0,0,300,300),new Vector2(0.2f, 0.2f));
 					}
 		if(gameObject.name=="display_enemy"){
 		}
 		if(gameObject.name=="display_patient"){
-			gameObject.GetComponent<TextMesh>().text = ""+game_class.patient_hp+"";
+			gameObject.GetComponent<TextMesh>().text = ""+game_class.patient_hp;
 		}
 		if(gameObject.name=="display_save"){
 			gameObject.GetComponent<TextMesh>().text = "Total Patient: "+game_class.total_patient;
 		}
 		if(gameObject.name=="display_hp"){
-			gameObject.GetComponent<TextMesh>().text = "HP: "+game_class.user_hp+"";
+			gameObject.GetComponent<TextMesh>().text = "HP: "+game_class.user_hp;
 		}
 		if(gameObject.name=="display_mp"){
-			gameObject.GetComponent<TextMesh>().text ="MP: "+game_class.user_mp+"";
+			gameObject.GetComponent<TextMesh>().text ="MP: "+game_class.user_mp;
 		}
 		// Each of ten bar segments is white when the value reaches its threshold: 45 HP lights
 		// segments 1-4.
@@ -58,7 +58,7 @@ public class game_display : MonoBehaviour {
 			}
 			if (gameObject.name == "enemy_total (" + i + ")") {
 				// Enemy segments stay white while unspawned: 3 of 10 spawned greys segments 1-3.
-				if ((((float)game_class.total_enemy/(float)game_class.level_enemy)*10)-i< 0)
+				if ((((float)game_class.total_enemy/game_class.level_enemy)*10)-i< 0)
 					gameObject.GetComponent<SpriteRenderer>().color = Color.white;
 				else
 					gameObject.GetComponent<SpriteRenderer>().color = Color.grey;

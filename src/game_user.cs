@@ -18,7 +18,7 @@ public class game_user : MonoBehaviour {
 		game_class.initiateWeapon ();
 
 		gen_box ();
-		gameObject.GetComponent<SpriteRenderer>().sprite = Sprite.Create((Texture2D) Resources.Load("char_" + game_class.user_type+""),new Rect(0,0,400,400),new Vector2(0.35f, 0.35f));
+		gameObject.GetComponent<SpriteRenderer>().sprite = Sprite.Create((Texture2D) Resources.Load("char_" + game_class.user_type),new Rect(0,0,400,400),new Vector2(0.35f, 0.35f));
 	}
 	
 	// Update is called once per frame
@@ -77,11 +77,11 @@ public class game_user : MonoBehaviour {
 				// The fifth spawn is a boss worth 100 HP, blocking further spawns until it is
 				// reduced.
 				if(game_class.total_enemy == 5){
-					Instantiate (bossObject, new Vector2 ((4), 7), Quaternion.identity);
+					Instantiate (bossObject, new Vector2 (4, 7), Quaternion.identity);
 					game_class.enemy_total_hp+=100;				
 				}
 				else{
-					Vector2 pos = new Vector2 ((Random.Range (-5, 6)), 7);
+					Vector2 pos = new Vector2 (Random.Range (-5, 6), 7);
 					Instantiate (enemyObject, pos, Quaternion.identity);
 					game_class.enemy_total_hp+=10;
 				}
